@@ -132,16 +132,20 @@ public class DeathTests {
 		Assert.Equal(removed == enemy.body, Signal(n));
 	}
 
+	static object[] Removals () {
+		return new object[] { status2.counter, status2.ischeck, status3.counter, status3.ischeck3, status4.counter };
+	}
+
 	[Fact]
 	public void J4_RemovalsAreCountedWhenTheyHappen () {
-		KillAndRunAFrame(2);
-		KillAndRunAFrame(3);
-		KillAndRunAFrame(4);
+		foreach (string slot in new string[] { "2", "3", "4" })
+			Enemy.Build(slot).Kill(2);
+		Engine.Frame(frame);
 		float t0 = Engine.time;
-		RunUntil(t0 + 7 - 4 * frame);
-		Assert.Equal(new object[] { 0, false, 0, false, 0 }, new object[] { status2.counter, status2.ischeck, status3.counter, status3.ischeck3, status4.counter });
+		RunUntil(t0 + 7 - 2 * frame);
+		Assert.Equal(new object[] { 0, false, 0, false, 0 }, Removals());
 		RunUntil(t0 + 7 + 2 * frame);
-		Assert.Equal(new object[] { 1, true, 1, true, 1 }, new object[] { status2.counter, status2.ischeck, status3.counter, status3.ischeck3, status4.counter });
+		Assert.Equal(new object[] { 1, true, 1, true, 1 }, Removals());
 	}
 
 	[Theory, InlineData(1), InlineData(2), InlineData(3), InlineData(4)]
