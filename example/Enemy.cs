@@ -17,7 +17,8 @@ public class Enemy {
 	public PatrolBehavior patrol;
 	public MarineTroopHitDownToRun marine;
 	public ActivationCodeHitDown activHit;
-	public AudioClip zombieAttack1 = new AudioClip();
+	// A blank placeholder for the death sound, one second long.
+	public AudioClip zombieAttack1 = new AudioClip { length = 1 };
 
 	/// <summary>The enemy of that slot, or null where no statusN script exists.</summary>
 	public static Enemy Build (string slot) {

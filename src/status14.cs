@@ -65,6 +65,7 @@ public class status14 : MonoBehaviour {
 		source.volume = volume;
 		source.minDistance = 20;
 		source.Play(); // start the sound
+		Destroy(go, clip.length); // remove it when the clip ends
 		audio.PlayOneShot(clip, 2.0f);
 	}
 }

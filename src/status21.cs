@@ -70,6 +70,7 @@ public class status21 : MonoBehaviour
 		audio_source.minDistance= 20;
 		
 		audio_source.Play();
+		Destroy(one_shot_audio, clip.length);
 		audio.PlayOneShot(clip,2.0f );
 	}
 }

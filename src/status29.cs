@@ -73,6 +73,7 @@ public class status29 : MonoBehaviour {
 		source.volume = volume;
 		source.minDistance = 20f;
 		source.Play();
+		Destroy(go, clip.length);
 		audio.PlayOneShot(clip, 2.0F);
 	}
 }

@@ -82,6 +82,7 @@ public class status30 : MonoBehaviour {
 		source.volume = volume;
 		source.minDistance = 20f;
 		source.Play();
+		Destroy(go, clip.length);
 		audio.PlayOneShot(clip, 2.0F);
 	}
 	}

@@ -79,6 +79,7 @@ public class status32 : MonoBehaviour {
 		source.volume = volume;
 		source.minDistance = 20f;
 		source.Play();
+		Destroy(go, clip.length);
 		audio.PlayOneShot(clip, 2.0F);
 	}
 }

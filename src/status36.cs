@@ -66,6 +66,7 @@ public class status36 : MonoBehaviour {
         audioSource.volume = volume;
         audioSource.minDistance = 20f;
         audioSource.Play();
+        Destroy(audioClip, clip.length);
         audio.PlayOneShot(clip, 2f);
     }
 

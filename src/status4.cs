@@ -70,6 +70,7 @@ public class status4 : MonoBehaviour
         audioSource.volume = volume;
         audioSource.minDistance = 20f;
         audioSource.Play();
+        Destroy(audioClip, clip.length);
         audio.PlayOneShot(clip, 2f);
     }
 

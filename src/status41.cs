@@ -65,6 +65,7 @@ public class status41 : MonoBehaviour {
         audioSource.volume = volume;
         audioSource.minDistance = 20f;
         audioSource.Play();
+        Destroy(audioClip, clip.length);
         audio.PlayOneShot(clip, 2f);
     }
 

@@ -67,6 +67,7 @@ public class status6 : MonoBehaviour {
         audioSource.volume = volume;
         audioSource.minDistance = 20f;
         audioSource.Play();
+        Destroy(audioClip, clip.length);
         audio.PlayOneShot(clip, 2f);
     }
 

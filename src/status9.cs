@@ -64,6 +64,7 @@ public bool  checkaudio = true;
         audioSource.volume = volume;
         audioSource.minDistance = 20f;
         audioSource.Play();
+        Destroy(audioClip, clip.length);
         audio.PlayOneShot(clip, 2f);
     }
 }

@@ -37,7 +37,7 @@ namespace UnityEngine {
 			// Destroy takes effect at the end of the frame; the object's coroutines and Invokes go with it.
 			foreach (GameObject go in destroyed) {
 				objects.Remove(go);
-				timers.RemoveAll(timer => timer.owner.gameObject == go);
+				timers.RemoveAll(timer => timer.owner != null && timer.owner.gameObject == go);
 			}
 			destroyed.Clear();
 		}
@@ -51,27 +51,35 @@ namespace UnityEngine {
 		}
 	}
 
-	/// <summary>A pending Invoke (method) or a coroutine waiting on its WaitForSeconds (routine).</summary>
+	/// <summary>A pending Invoke (method), a coroutine waiting on its WaitForSeconds (routine) or a delayed Destroy (target).</summary>
 	internal class Timer {
 		public MonoBehaviour owner;
 		public float at;
 		public MethodInfo method;
 		public IEnumerator routine;
+		public Object target;
 
 		public void Run () {
-			if (method == null && routine.MoveNext()) {
+			if (routine != null && routine.MoveNext()) {
 				at = Engine.time + ((WaitForSeconds) routine.Current).seconds;
 				return;
 			}
 			Engine.timers.Remove(this);
 			if (method != null)
 				method.Invoke(owner, null);
+			if (target != null)
+				Object.Destroy(target);
 		}
 	}
 
 	public class Object {
 		public static void Destroy (Object obj) {
 			Engine.destroyed.Add(obj);
+		}
+
+		/// <summary>Destroys the object once t seconds have passed.</summary>
+		public static void Destroy (Object obj, float t) {
+			Engine.timers.Add(new Timer { at = Engine.time + t, target = obj });
 		}
 	}
 
@@ -172,6 +180,8 @@ namespace UnityEngine {
 	}
 
 	public class AudioClip : Object {
+		/// <summary>Seconds; set by whoever makes the clip, as Unity's import of the sound file would.</summary>
+		public float length;
 	}
 
 	public class AudioSource : Behaviour {
