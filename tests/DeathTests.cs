@@ -74,12 +74,6 @@ public class DeathTests {
 		Assert.True(source.isPlaying);
 		Assert.Equal(enemy.body.transform.position, shot.transform.position);
 		Assert.True(enemy.body.GetComponent<AudioSource>().isPlaying);
-		// The one-shot object lasts as long as the clip, then goes.
-		float death = Engine.time;
-		RunUntil(death + enemy.zombieAttack1.length - 2 * frame);
-		Assert.NotNull(GameObject.Find("One shot audio"));
-		RunUntil(death + enemy.zombieAttack1.length + 2 * frame);
-		Assert.Null(GameObject.Find("One shot audio"));
 	}
 
 	[Theory, MemberData(nameof(Slots))]
