@@ -58,16 +58,16 @@ public class status6 : MonoBehaviour {
     private void PlayAudioClip(AudioClip clip, Vector3 position, float volume)
     {
         //GameObject one shot audio is created
-        GameObject audioClip = new GameObject("One shot audio");
+        GameObject oneShotAudio = new GameObject("One shot audio");
         //set position of onshot audio
-        audioClip.transform.position = position;
+        oneShotAudio.transform.position = position;
         //create a reference to the audio 
-        AudioSource audioSource = audioClip.AddComponent<AudioSource>();
+        AudioSource audioSource = oneShotAudio.AddComponent<AudioSource>();
         audioSource.clip = clip;
         audioSource.volume = volume;
         audioSource.minDistance = 20f;
         audioSource.Play();
-        Destroy(audioClip, clip.length);
+        Destroy(oneShotAudio, clip.length);
         audio.PlayOneShot(clip, 2f);
     }
 
