@@ -8,7 +8,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// The jobs of ../shared/JOBS.md, through the real scripts built as the example builds them.
+/// What the death scripts do, through the real scripts built as the example builds them.
 /// </summary>
 public class DeathTests {
 
@@ -53,7 +53,7 @@ public class DeathTests {
 	}
 
 	[Theory, MemberData(nameof(Slots))]
-	public void J1_KillSignalPlaysTheDeathDisablesTheEnemyAndScores (int n) {
+	public void KillSignalPlaysTheDeathDisablesTheEnemyAndScores (int n) {
 		Enemy enemy = Enemy.Build(n.ToString());
 		string walk = n >= 38 ? "Idle_Crouch_Aim" : "crawl";
 		Assert.True(enemy.body.animation.IsPlaying(walk));
@@ -77,7 +77,7 @@ public class DeathTests {
 	}
 
 	[Theory, MemberData(nameof(Slots))]
-	public void J1_OneHitKillsOnlyTheScriptsThatDoNotCheckTheHitCount (int n) {
+	public void OneHitKillsOnlyTheScriptsThatDoNotCheckTheHitCount (int n) {
 		Enemy enemy = Enemy.Build(n.ToString());
 		bool checksHits = n <= 20 || (n >= 31 && n <= 37);
 		enemy.Kill(1);
@@ -88,7 +88,7 @@ public class DeathTests {
 	}
 
 	[Theory, MemberData(nameof(Slots))]
-	public void J2_SecondSignalWithinTwoSecondsGivesNoPointAndNoSound (int n) {
+	public void SecondSignalWithinTwoSecondsGivesNoPointAndNoSound (int n) {
 		Enemy enemy = KillAndRunAFrame(n);
 		float death = Engine.time;
 		UnityEngine.Object.Destroy(GameObject.Find("One shot audio"));
@@ -108,7 +108,7 @@ public class DeathTests {
 	}
 
 	[Theory, MemberData(nameof(Slots))]
-	public void J3_DeathClipStopsAfterFiveSecondsAndTheBodyGoesOnTime (int n) {
+	public void DeathClipStopsAfterFiveSecondsAndTheBodyGoesOnTime (int n) {
 		Enemy enemy = KillAndRunAFrame(n);
 		string death = n >= 38 ? "Dead_2" : "fallBack";
 		GameObject removed = n <= 29 ? enemy.body : n == 31 || n == 32 ? enemy.model : null;
@@ -137,7 +137,7 @@ public class DeathTests {
 	}
 
 	[Fact]
-	public void J4_RemovalsAreCountedWhenTheyHappen () {
+	public void RemovalsAreCountedWhenTheyHappen () {
 		foreach (string slot in new string[] { "2", "3", "4" })
 			Enemy.Build(slot).Kill(2);
 		Engine.Frame(frame);
@@ -149,7 +149,7 @@ public class DeathTests {
 	}
 
 	[Theory, InlineData(1), InlineData(2), InlineData(3), InlineData(4)]
-	public void J5_Status1To3ClearTheMuzzleFlagAfterNineTenthsOfASecond (int n) {
+	public void Status1To3ClearTheMuzzleFlagAfterNineTenthsOfASecond (int n) {
 		Enemy.Build(n.ToString());
 		MarineTroopHitDownToRun.ismuzzle = true;
 		Engine.Frame(frame);
